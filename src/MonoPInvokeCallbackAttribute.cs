@@ -1,0 +1,4 @@
+public sealed class MonoPInvokeCallbackAttribute : System.Attribute
+{
+    public MonoPInvokeCallbackAttribute(System.Type type) { }
+}
