@@ -75,10 +75,10 @@ public class FishCatchSelect : MonoBehaviour
             bestE = gameInfoData.BestE;
             bestN = gameInfoData.BestN;
             difficultySettings=gameInfoData.DifficultySettings;
-            e1=gameInfoData.lE1; n1=gameInfoData.lN1;
-            e2=gameInfoData.lE2; n2=gameInfoData.lN2;
-            e3=gameInfoData.lE3; n3=gameInfoData.lN3;
-            e4=gameInfoData.lE4; n4=gameInfoData.lN4;
+            e1=gameInfoData.SavedLevel1EasyScore; n1=gameInfoData.SavedLevel1NormalScore;
+            e2=gameInfoData.SavedLevel2EasyScore; n2=gameInfoData.SavedLevel2NormalScore;
+            e3=gameInfoData.SavedLevel3EasyScore; n3=gameInfoData.SavedLevel3NormalScore;
+            e4=gameInfoData.SavedLevel4EasyScore; n4=gameInfoData.SavedLevel4NormalScore;
         }
     }
     /// <summary>
@@ -96,14 +96,14 @@ public class FishCatchSelect : MonoBehaviour
         gameInfoData.DifficultySettings=difficultySettings;
         gameInfoData.BestE = bestE;
         gameInfoData.BestN = bestN;
-        gameInfoData.lE1=e1; 
-        gameInfoData.lN1=n1;
-        gameInfoData.lE2=e2; 
-        gameInfoData.lN2=n2;
-        gameInfoData.lE3=e3; 
-        gameInfoData.lN3=n3;
-        gameInfoData.lE4=e4; 
-        gameInfoData.lN4=n4;
+        gameInfoData.SavedLevel1EasyScore=e1; 
+        gameInfoData.SavedLevel1NormalScore=n1;
+        gameInfoData.SavedLevel2EasyScore=e2; 
+        gameInfoData.SavedLevel2NormalScore=n2;
+        gameInfoData.SavedLevel3EasyScore=e3; 
+        gameInfoData.SavedLevel3NormalScore=n3;
+        gameInfoData.SavedLevel4EasyScore=e4; 
+        gameInfoData.SavedLevel4NormalScore=n4;
         bf.Serialize (file, gameInfoData);
         file.Close ();
     }

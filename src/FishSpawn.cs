@@ -1321,14 +1321,14 @@ public class FishSpawn : MonoBehaviour
         data.DifficultySettings = difficulty;
         data.BestE = bestEasy;
         data.BestN = bestNormal;
-        data.lE1 = e1;
-        data.lN1 = n1;
-        data.lE2 = e2;
-        data.lN2 = n2;
-        data.lE3 = e3;
-        data.lN3 = n3;
-        data.lE4 = e4;
-        data.lN4 = n4;
+        data.SavedLevel1EasyScore = e1;
+        data.SavedLevel1NormalScore = n1;
+        data.SavedLevel2EasyScore = e2;
+        data.SavedLevel2NormalScore = n2;
+        data.SavedLevel3EasyScore = e3;
+        data.SavedLevel3NormalScore = n3;
+        data.SavedLevel4EasyScore = e4;
+        data.SavedLevel4NormalScore = n4;
 
 
         bf.Serialize(file, data);
@@ -1347,14 +1347,14 @@ public class FishSpawn : MonoBehaviour
             difficulty = data.DifficultySettings;
             bestEasy = data.BestE;
             bestNormal = data.BestN;
-            e1 = data.lE1;
-            n1 = data.lN1;
-            e2 = data.lE2;
-            n2 = data.lN2;
-            e3 = data.lE3;
-            n3 = data.lN3;
-            e4 = data.lE4;
-            n4 = data.lN4;
+            e1 = data.SavedLevel1EasyScore;
+            n1 = data.SavedLevel1NormalScore;
+            e2 = data.SavedLevel2EasyScore;
+            n2 = data.SavedLevel2NormalScore;
+            e3 = data.SavedLevel3EasyScore;
+            n3 = data.SavedLevel3NormalScore;
+            e4 = data.SavedLevel4EasyScore;
+            n4 = data.SavedLevel4NormalScore;
 
         }
     }
