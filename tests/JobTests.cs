@@ -75,7 +75,7 @@ public class JobTests : GameTest
     public void TreasureMenuShowsEachBestAsStars()
     {
         Run("press TreasureSelectMenu");
-        Assert.Empty(Enumerable.Range(1, 40).Where(i => Shown("starL" + i).Length > 0));
+        Assert.DoesNotContain(Enumerable.Range(1, 40), i => Shown("starL" + i).Length > 0);
 
         PlayTreasure("Treasure2E", 2);
         Run("press Home", "press TreasureSelectMenu");

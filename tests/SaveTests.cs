@@ -44,6 +44,5 @@ public class SaveTests : GameTest
     [Serializable]
     class NotGameInfo
     {
-        public int SavedLevel1EasyScore;
     }
 }
