@@ -447,7 +447,7 @@ public class FishSpawn : MonoBehaviour
                 }
                 else if (randomLevel == 2)
                 {
-                    if (redFishCount >= levelColorRed && yellowFishCount >= levelColorYellow)
+                    if (purpleFishCount >= levelColorPurple && yellowFishCount >= levelColorYellow)
                     {
                         levelSelect = 7;
                         redFishCount = 0;
@@ -900,7 +900,7 @@ public class FishSpawn : MonoBehaviour
                 }
                 else if (randomLevel == 2)
                 {
-                    if (redFishCount == levelColorRed && yellowFishCount == levelColorYellow)
+                    if (purpleFishCount == levelColorPurple && yellowFishCount == levelColorYellow)
                     {
                         levelSelect = 7;
                         redFishCount = 0;
@@ -917,7 +917,7 @@ public class FishSpawn : MonoBehaviour
                             Save();
                         }
                     }
-                    else if (redFishCount > levelColorRed || yellowFishCount > levelColorYellow)
+                    else if (purpleFishCount > levelColorPurple || yellowFishCount > levelColorYellow)
                     {
                         panelDisplay.SetActive(true);
                         score = 5;
@@ -1214,8 +1214,8 @@ public class FishSpawn : MonoBehaviour
                 levelColorYellow = 3;
                 levelColorGreen = 2;
                 levelColorOrange = 1;
-                BigLevel.text = "Grey: 3\nGreen: 2\nOrange: 1";
-                SmallLevel.text = "Level 6: Grey: 3, Green: 2, Orange: 1";
+                BigLevel.text = "Yellow: 3\nGreen: 2\nOrange: 1";
+                SmallLevel.text = "Level 6: Yellow: 3, Green: 2, Orange: 1";
                 AudioS.PlayOneShot(levelSixVariantOneSound);
             }
             else if (randomLevel == 2)
@@ -1253,7 +1253,7 @@ public class FishSpawn : MonoBehaviour
             randomLevel = 1;
             if (randomLevel == 1)
             {
-                levelColorYellow = 5;
+                levelColorYellow = 3;
                 levelColorPurple = 3;
                 levelColorRed = 3;
                 levelColorGrey = 3;

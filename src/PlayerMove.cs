@@ -95,7 +95,7 @@ public class PlayerMove : MonoBehaviour
                     Save();
                 }
             }
-            else if (SceneManager.GetActiveScene().name == "Treasurehunt_1")
+            else if (SceneManager.GetActiveScene().name == "TreasureHunt_1")
             {
                 if (chestCount < n1)
                 {
