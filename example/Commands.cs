@@ -23,7 +23,7 @@ public static class Commands
         {
             case "press": Press(argument); break;
             case "tap": Tap(argument); break;
-            case "wait": Wait(float.Parse(argument, CultureInfo.InvariantCulture)); break;
+            case "wait" when float.TryParse(argument, NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds): Wait(seconds); break;
             case "show": Show(); break;
             default: Console.WriteLine("Unknown command: " + line + " (press METHOD, tap NAME, wait SECONDS, show)"); break;
         }

@@ -6,7 +6,7 @@ using UnityEngine.UI;
 
 public static class Scenes
 {
-    public static readonly string[] TreasureLevels =
+    static readonly string[] TreasureLevels =
     {
         "TreasureHunt", "TreasureHunt_1", "TreasureChest2", "TreasureChest_2",
         "TreasureChest3", "TreasureChest_3", "TreasureChest4", "TreasureChest_4"
@@ -27,7 +27,9 @@ public static class Scenes
     static void Menu()
     {
         Camera(0f, 0f);
-        Make("Buttons", 0f, 0f).AddComponent<MenuButtons>().gameObject.AddComponent<Policy>();
+        GameObject buttons = Make("Buttons", 0f, 0f);
+        buttons.AddComponent<MenuButtons>();
+        buttons.AddComponent<Policy>();
         Make("Banner", 0f, 9f).AddComponent<BannerAd>();
         Bubbles<MenuBubbles>("bSpeed", -12f);
     }

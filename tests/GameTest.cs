@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -27,6 +28,25 @@ public abstract class GameTest
         {
             Commands.Run(command);
         }
+    }
+
+    /// <summary>
+    /// What the commands print.
+    /// </summary>
+    protected static string Printed(params string[] commands)
+    {
+        StringWriter output = new StringWriter();
+        TextWriter console = Console.Out;
+        Console.SetOut(output);
+        try
+        {
+            Run(commands);
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        return output.ToString();
     }
 
     protected static string Scene => SceneManager.GetActiveScene().name;

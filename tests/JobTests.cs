@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -37,38 +35,16 @@ public class JobTests : GameTest
     [Fact]
     public void BannerShowsWithTheMenuAndGoesWithIt()
     {
-        StringWriter output = new StringWriter();
-        TextWriter console = Console.Out;
-        Console.SetOut(output);
-        try
-        {
-            Run("press TreasureSelectMenu");
-            Assert.Contains("Banner YOUR_ADMOB_BANNER_AD_UNIT_ID destroyed", output.ToString());
-            Assert.DoesNotContain("requested", output.ToString());
-            Run("press Home");
-            Assert.Contains("Banner YOUR_ADMOB_BANNER_AD_UNIT_ID requested, shown at the Top", output.ToString());
-        }
-        finally
-        {
-            Console.SetOut(console);
-        }
+        string leaving = Printed("press TreasureSelectMenu");
+        Assert.Contains("Banner YOUR_ADMOB_BANNER_AD_UNIT_ID destroyed", leaving);
+        Assert.DoesNotContain("requested", leaving);
+        Assert.Contains("Banner YOUR_ADMOB_BANNER_AD_UNIT_ID requested, shown at the Top", Printed("press Home"));
     }
 
     [Fact]
     public void PolicyOpensThePrivacyPage()
     {
-        StringWriter output = new StringWriter();
-        TextWriter console = Console.Out;
-        Console.SetOut(output);
-        try
-        {
-            Run("press OpenURL");
-        }
-        finally
-        {
-            Console.SetOut(console);
-        }
-        Assert.Equal("Opening https://studio.example/privacy", output.ToString().Trim());
+        Assert.Equal("Opening https://studio.example/privacy", Printed("press OpenURL").Trim());
     }
 
     [Fact]
