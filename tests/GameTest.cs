@@ -51,9 +51,11 @@ public abstract class GameTest
 
     protected static string Scene => SceneManager.GetActiveScene().name;
 
+    protected static GameObject[] SceneObjects() => SceneManager.GetActiveScene().GetRootGameObjects();
+
     protected static GameObject[] Shown(string name)
     {
-        return SceneManager.GetActiveScene().GetRootGameObjects().Where(g => g.activeSelf && g.name == name).ToArray();
+        return SceneObjects().Where(g => g.activeSelf && g.name == name).ToArray();
     }
 
     protected static T Script<T>(string name) where T : Component => GameObject.Find(name).GetComponent<T>();

@@ -175,6 +175,4 @@ public class JobTests : GameTest
         Assert.InRange(water.position.x, 67f, 68.04f);
         Assert.InRange(bubble.position.y, 6f, 6.3f);
     }
-
-    static GameObject[] SceneObjects() => UnityEngine.SceneManagement.SceneManager.GetActiveScene().GetRootGameObjects();
 }
