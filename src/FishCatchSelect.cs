@@ -66,7 +66,7 @@ public class FishCatchSelect : MonoBehaviour
             // The binder only accepts GameInfoData, so a file naming any other type throws instead
             // of being read.
             bf.Binder = new GameInfoDataBinder ();
-            FileStream file = File.Open
+            using FileStream file = File.Open
                 (Application.persistentDataPath + "/GameInfo.dat",
                     FileMode.Open);
             GameInfoData gameInfoData = (

@@ -1339,7 +1339,7 @@ public class FishSpawn : MonoBehaviour
         if (File.Exists(Application.persistentDataPath + "/GameInfo.dat"))
         {
             BinaryFormatter bf = new BinaryFormatter();
-            FileStream file = File.Open(Application.persistentDataPath + "/GameInfo.dat", FileMode.Open);
+            using FileStream file = File.Open(Application.persistentDataPath + "/GameInfo.dat", FileMode.Open);
 
             GameInfoData data = (GameInfoData)bf.Deserialize(file);
             file.Close();

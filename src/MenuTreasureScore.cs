@@ -501,7 +501,7 @@ public class MenuTreasureScore : MonoBehaviour
             // The binder limits deserialization to GameInfoData, and any other type in the file
             // throws.
             bF.Binder = new GameInfoDataBinder();
-            FileStream fs = File.Open(Application.persistentDataPath + "/GameInfo.dat", FileMode.Open);
+            using FileStream fs = File.Open(Application.persistentDataPath + "/GameInfo.dat", FileMode.Open);
             GameInfoData data = (GameInfoData)bF.Deserialize(fs);
             fs.Close();
 

@@ -339,7 +339,7 @@ public class PlayerMove : MonoBehaviour
             // The binder allows only GameInfoData, so a file holding another type throws
             // SerializationException.
             bF.Binder = new GameInfoDataBinder();
-            FileStream fs = File.Open(Application.persistentDataPath + "/GameInfo.dat", FileMode.Open);
+            using FileStream fs = File.Open(Application.persistentDataPath + "/GameInfo.dat", FileMode.Open);
             GameInfoData data = (GameInfoData)bF.Deserialize(fs);
             fs.Close();
 

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using UnityEngine;
 using Xunit;
@@ -26,19 +25,23 @@ public class SaveTests : GameTest
     }
 
     [Fact]
-    public void FileOfAnotherTypeIsRefused()
+    public void FileOfAnotherTypeIsRefusedAndTheGameGoesOn()
     {
-        // A refused file stays open, so each loader gets a file of its own.
-        foreach (string button in new[] { "TreasureSelectMenu", "Fish" })
+        using (FileStream file = File.Create(Application.persistentDataPath + "/GameInfo.dat"))
         {
-            Application.persistentDataPath = Directory.CreateTempSubdirectory().FullName;
-            using (FileStream file = File.Create(Application.persistentDataPath + "/GameInfo.dat"))
-            {
-                new BinaryFormatter().Serialize(file, new NotGameInfo());
-            }
-            Assert.Throws<SerializationException>(() => Run("press " + button));
-            Run("press Home");
+            new BinaryFormatter().Serialize(file, new NotGameInfo());
         }
+        Assert.Contains("SerializationException: Unexpected type in save file", Printed("press TreasureSelectMenu"));
+        Assert.Equal("TreasureSelect", Scene);
+        Assert.DoesNotContain(SceneObjects(), g => g.activeSelf && g.name.StartsWith("star"));
+
+        Assert.Contains("SerializationException", Printed("press Home", "press Fish"));
+        Assert.Equal("0", Script<UnityEngine.UI.Text>("BestEasy").text);
+        Assert.Equal("0", Script<UnityEngine.UI.Text>("BestNormal").text);
+        Run("press FishEasy");
+        Assert.Equal("Play", Scene);
+
+        Assert.DoesNotContain("Exception", Printed("press Home", "press TreasureSelectMenu"));
     }
 
     [Serializable]

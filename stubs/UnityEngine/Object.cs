@@ -185,10 +185,21 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>
+        /// Calls a message of the script. As Unity logs it, an exception the script throws is
+        /// printed and the frame goes on.
+        /// </summary>
         internal void Call(string methodName)
         {
-            GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-                ?.Invoke(this, BindingFlags.DoNotWrapExceptions, null, null, null);
+            try
+            {
+                GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+                    ?.Invoke(this, BindingFlags.DoNotWrapExceptions, null, null, null);
+            }
+            catch (System.Exception e)
+            {
+                System.Console.WriteLine(e.GetType().Name + ": " + e.Message);
+            }
         }
 
         internal override Component Clone(GameObject owner)
