@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Runtime.Serialization.Formatters.Binary;
 using UnityEngine;
 using Xunit;
@@ -33,7 +34,7 @@ public class SaveTests : GameTest
         }
         Assert.Contains("SerializationException: Unexpected type in save file", Printed("press TreasureSelectMenu"));
         Assert.Equal("TreasureSelect", Scene);
-        Assert.DoesNotContain(SceneObjects(), g => g.activeSelf && g.name.StartsWith("star"));
+        Assert.DoesNotContain(Enumerable.Range(1, 40), i => Shown("starL" + i).Length > 0);
 
         Assert.Contains("SerializationException", Printed("press Home", "press Fish"));
         Assert.Equal("0", Script<UnityEngine.UI.Text>("BestEasy").text);
