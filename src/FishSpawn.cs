@@ -609,7 +609,7 @@ public class FishSpawn : MonoBehaviour
                 else if (greenFishCount > levelColorGreen)
                 {
                     panelDisplay.SetActive(true);
-                    score = 1;
+                    score = 0;
                     if (score >= bestNormal)
                     {
                         bestNormal = score;

@@ -107,12 +107,18 @@ public class JobTests : GameTest
         Run("press FishNormal");
         Assert.Equal("Play", Scene);
 
-        // Normal needs the goal exactly: one green too many ends the game.
+        // Normal needs the goal exactly: one green too many ends the game, with no level passed.
         FishSpawn game = Script<FishSpawn>("Game");
         game.greenFishCount = 3;
         game.LevelCheck();
         Assert.Single(Shown("GameOverPanel"));
+        Run("press Fish");
+        Assert.Equal("0", Script<Text>("BestNormal").text);
 
+        Run("press FishNormal");
+        game = Script<FishSpawn>("Game");
+        game.greenFishCount = 2;
+        game.LevelCheck();
         Run("press Fish");
         Assert.Equal("0", Script<Text>("BestEasy").text);
         Assert.Equal("1", Script<Text>("BestNormal").text);
