@@ -52,8 +52,8 @@ public static class Scenes
     static void TreasureLevel()
     {
         GameObject diver = Make("Player", 0f, 0f);
-        diver.AddComponent<AudioSource>();
         PlayerMove player = diver.AddComponent<PlayerMove>();
+        player.EffectsSource = diver.AddComponent<AudioSource>();
         Camera(0f, 0f).transform.parent = diver.transform;
         player.chestCountText = Label("ChestCount", 0f, 9f);
         player.panelDisplay = Inactive(Make("ResultPanel", 217.1f, 0f));

@@ -28,10 +28,7 @@ public class SaveTests : GameTest
     [Fact]
     public void FileOfAnotherTypeIsRefusedAndTheGameGoesOn()
     {
-        using (FileStream file = File.Create(Application.persistentDataPath + "/GameInfo.dat"))
-        {
-            new BinaryFormatter().Serialize(file, new NotGameInfo());
-        }
+        WriteNotGameInfo();
         Assert.Contains("SerializationException: Unexpected type in save file", Printed("press TreasureSelectMenu"));
         Assert.Equal("TreasureSelect", Scene);
         Assert.DoesNotContain(Enumerable.Range(1, 40), i => Shown("starL" + i).Length > 0);
@@ -43,6 +40,21 @@ public class SaveTests : GameTest
         Assert.Equal("Play", Scene);
 
         Assert.DoesNotContain("Exception", Printed("press Home", "press TreasureSelectMenu"));
+
+        // A treasure level that met the file still saves its finish.
+        WriteNotGameInfo();
+        Run("press Home");
+        PlayTreasure("Treasure1E", 3);
+        Assert.DoesNotContain("Exception", Printed("press Home", "press TreasureSelectMenu"));
+        Assert.Equal(new[] { 1, 2, 3 }, StarsShown(1));
+    }
+
+    static void WriteNotGameInfo()
+    {
+        using (FileStream file = File.Create(Application.persistentDataPath + "/GameInfo.dat"))
+        {
+            new BinaryFormatter().Serialize(file, new NotGameInfo());
+        }
     }
 
     [Serializable]
