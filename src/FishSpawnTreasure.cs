@@ -19,13 +19,12 @@ public class FishSpawnTreasure : MonoBehaviour
     void Update()
     {
         transform.Translate(fishSpeed * Time.deltaTime, 0f, 0f);
-        // A wrapped fish reappears at x 260.2 with a random height from -8 to 11. randX is used as
-        // the y coordinate.
+        // A wrapped fish reappears at x 260.2 with a random height from -8 to 11.
         if(transform.position.x < -24.43464f)
         {
-            float randX = Random.Range(-8f, 11f);
+            float randY = Random.Range(-8f, 11f);
             fishSpeed = -15f;
-            Vector2 temp = new Vector2(260.2f, randX);
+            Vector2 temp = new Vector2(260.2f, randY);
             transform.position = temp;
         }
     }

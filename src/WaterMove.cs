@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class WaterMove : MonoBehaviour
 {
-    float smokeSpeed = -10f;
+    float waterSpeed = -10f;
     // Start is called before the first frame update
     void Start()
     {
@@ -12,7 +12,7 @@ public class WaterMove : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        transform.Translate(smokeSpeed * Time.deltaTime, 0f, 0f);
+        transform.Translate(waterSpeed * Time.deltaTime, 0f, 0f);
         // Past x -69.70 the water jumps to x 68.04, a loop span of 137.74 units.
         if (transform.position.x < -69.70f)
         {
