@@ -24,8 +24,7 @@ public class FishSpawnTreasure : MonoBehaviour
         {
             float randY = Random.Range(-8f, 11f);
             fishSpeed = -15f;
-            Vector2 temp = new Vector2(260.2f, randY);
-            transform.position = temp;
+            transform.position = new Vector2(260.2f, randY);
         }
     }
 }

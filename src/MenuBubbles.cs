@@ -19,8 +19,7 @@ public class MenuBubbles : MonoBehaviour
         // Past y 14 the bubble jumps to y -16, keeping x, so it loops forever.
         if (transform.position.y > 14)
         {
-            Vector2 tempPos = new Vector2(transform.position.x, -16f);
-            transform.position = tempPos;
+            transform.position = new Vector2(transform.position.x, -16f);
         }
     }
 }

@@ -16,8 +16,7 @@ public class WaterMove : MonoBehaviour
         // Past x -69.70 the water jumps to x 68.04, a loop span of 137.74 units.
         if (transform.position.x < -69.70f)
         {
-            Vector2 temp = new Vector2(68.04f, transform.position.y);
-            transform.position = temp;
+            transform.position = new Vector2(68.04f, transform.position.y);
         }
     }
 }
